@@ -76,7 +76,7 @@ public class GameTests {
 		Assert.True(missed.isSorted());
 		Assert.Equal(-0.125f, Meter(), 4);
 		Assert.True(missed.GetComponent<SpriteRenderer>().color.a < 1f);
-		Play("wait 1.5");
+		Play("wait 1.1");
 		Assert.DoesNotContain(missed, Papers());
 	}
 
@@ -139,7 +139,7 @@ public class GameTests {
 		Play("wait 3");
 		Assert.Equal("Party 0: 50%\nParty 1: 25%\nParty 2: 25%\nParty 3: 0%\n", Find("WinText").GetComponent<GUIText>().text);
 		Assert.Equal("25%", Find("VoteBar1Label").GetComponent<TextMesh>().text);
-		Assert.Equal(1f, Find("VoteBar0Fill").transform.localScale.x);
+		Assert.Equal(0.5f, Find("VoteBar1Fill").transform.localScale.x);
 	}
 
 	[Fact]
@@ -182,10 +182,12 @@ public class GameTests {
 		Assert.True(Find("WhaleParticles").GetComponent<ParticleSystem>().isPlaying);
 		Play("wait 3");
 		Assert.False(Find("WhaleParticles").GetComponent<ParticleSystem>().isPlaying);
+		Play("wait 1.1");
+		Assert.True(Find("WhaleParticles").GetComponent<ParticleSystem>().isPlaying);
 		Load("Scandal");
 		Play("wait 0.5");
-		Assert.Equal(0.5f, Find("Headline").transform.localScale.x, 2);
+		Assert.Equal(900f, Find("Headline").transform.eulerAngles.z, 0);
 		Play("wait 1");
-		Assert.Equal(1800f, Find("Headline").transform.eulerAngles.z);
+		Assert.Equal(1f, Find("Headline").transform.localScale.x);
 	}
 }

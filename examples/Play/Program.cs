@@ -46,7 +46,7 @@ public static class Program {
 		SpriteRenderer sprite = t.GetComponent<SpriteRenderer>();
 		if(sprite != null) text += " " + sprite.color + " " + sprite.sprite.name + (sprite.enabled ? "" : " (hidden)");
 		if(t.GetComponent<TextMesh>() != null) text += " \"" + t.GetComponent<TextMesh>().text + "\"";
-		if(t.guiText != null) text += " \"" + t.guiText.text.Replace("\n", " ") + "\"";
+		if(t.guiText != null) text += " \"" + (t.guiText.text ?? "").Replace("\n", " ") + "\"";
 		return text;
 	}
 }

@@ -45,15 +45,6 @@ namespace UnityEngine {
 			return component;
 		}
 		public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
-		public T GetComponentInChildren<T>() where T : Component {
-			T found = GetComponent<T>();
-			foreach(Transform child in transform.children) {
-				if(found == null && child.gameObject.activeInHierarchy) {
-					found = child.gameObject.GetComponentInChildren<T>();
-				}
-			}
-			return found;
-		}
 		public void SendMessage(string methodName) {
 			foreach(MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToArray()) {
 				behaviour.Call(methodName);
@@ -69,7 +60,9 @@ namespace UnityEngine {
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public T GetComponentInChildren<T>() where T : Component { return gameObject.GetComponentInChildren<T>(); }
+		public T GetComponentInChildren<T>() where T : Component {
+			return GetComponent<T>() ?? transform.children.Where(c => c.gameObject.activeInHierarchy).Select(c => c.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
+		}
 		internal Component CopyTo(GameObject owner) {
 			Component copy = (Component)MemberwiseClone();
 			copy.gameObject = owner;
