@@ -51,7 +51,7 @@ namespace UnityEngine {
 		internal static IEnumerable<GameObject> Live() { return scene.Where(g => g.activeInHierarchy).ToList(); }
 
 		internal static GameObject Copy(GameObject original, Transform parent) {
-			GameObject copy = new GameObject(original.name + "(Clone)");
+			GameObject copy = new GameObject(original.name);
 			copy.layer = original.layer;
 			copy.active = original.active;
 			copy.transform.parent = parent;

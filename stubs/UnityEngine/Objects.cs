@@ -12,6 +12,7 @@ namespace UnityEngine {
 		}
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
 			GameObject copy = Engine.Copy(((Component)original).gameObject, null);
+			copy.name += "(Clone)";
 			copy.transform.position = position;
 			return copy.transform;
 		}
@@ -79,7 +80,6 @@ namespace UnityEngine {
 		public Transform parent {
 			get { return parentTransform; }
 			set {
-				if(parentTransform != null) parentTransform.children.Remove(this);
 				parentTransform = value;
 				if(value != null) value.children.Add(this);
 			}
