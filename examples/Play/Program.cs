@@ -15,10 +15,10 @@ public static class Program {
 	public static void Command(string line) {
 		string[] words = line.Split(' ', 2);
 		string arg = words.Length > 1 ? words[1] : "";
+		GameObject target = GameObject.Find(arg);
 		int key;
 		float seconds;
-		if(words[0] == "click" && GameObject.Find(arg) != null) {
-			GameObject target = GameObject.Find(arg);
+		if(words[0] == "click" && target != null) {
 			Engine.Frame(() => {
 				target.SendMessage("OnMouseEnter");
 				target.SendMessage("OnMouseDown");
