@@ -45,7 +45,8 @@ public static class Program {
 		string text = t.gameObject.name + " " + t.position;
 		SpriteRenderer sprite = t.GetComponent<SpriteRenderer>();
 		if(sprite != null) text += " " + sprite.color + " " + sprite.sprite.name + (sprite.enabled ? "" : " (hidden)");
-		if(t.GetComponent<TextMesh>() != null) text += " \"" + t.GetComponent<TextMesh>().text + "\"";
+		TextMesh label = t.GetComponent<TextMesh>();
+		if(label != null) text += " \"" + label.text + "\"";
 		if(t.guiText != null) text += " \"" + (t.guiText.text ?? "").Replace("\n", " ") + "\"";
 		return text;
 	}

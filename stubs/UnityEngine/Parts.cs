@@ -97,7 +97,7 @@ namespace UnityEngine {
 					state.time = 0f;
 				}
 				foreach(AnimationEvent evt in state.clip.events) {
-					if((first || evt.time != from) && evt.time >= System.Math.Min(from, to) && evt.time <= System.Math.Max(from, to)) {
+					if((first || evt.time != from) && Mathf.Between(evt.time, from, to)) {
 						gameObject.SendMessage(evt.functionName);
 					}
 				}

@@ -42,8 +42,7 @@ namespace UnityEngine {
 	public static class Physics2D {
 		public static Collider2D[] OverlapAreaAll(Vector2 pointA, Vector2 pointB, int layerMask) {
 			return Object.FindObjectsOfType<Collider2D>().Where(c => (layerMask & 1 << c.gameObject.layer) != 0
-				&& Between(c.transform.position.x, pointA.x, pointB.x) && Between(c.transform.position.y, pointA.y, pointB.y)).ToArray();
+				&& Mathf.Between(c.transform.position.x, pointA.x, pointB.x) && Mathf.Between(c.transform.position.y, pointA.y, pointB.y)).ToArray();
 		}
-		static bool Between(float v, float a, float b) { return v >= System.Math.Min(a, b) && v <= System.Math.Max(a, b); }
 	}
 }

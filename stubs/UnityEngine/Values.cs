@@ -43,6 +43,7 @@ namespace UnityEngine {
 		public static float Pow(float f, float p) { return (float)System.Math.Pow(f, p); }
 		public static int RoundToInt(float f) { return (int)System.Math.Round(f); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * System.Math.Clamp(t, 0f, 1f); }
+		internal static bool Between(float v, float a, float b) { return v >= System.Math.Min(a, b) && v <= System.Math.Max(a, b); }
 	}
 
 	public static class Random {
