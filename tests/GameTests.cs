@@ -131,6 +131,12 @@ public class GameTests {
 
 	[Fact]
 	public void LastPaperShowsElectionResultOfPartyRatios() {
+		for(int i = 0; i < 4; i++) PlayerPrefs.SetInt("party" + i, 0);
+		Load("Win");
+		Play("wait 0.02");
+		Assert.Equal("Party 0: 0%\nParty 1: 0%\nParty 2: 0%\nParty 3: 0%\n", Find("WinText").GetComponent<GUIText>().text);
+		Assert.Equal("0%", Find("VoteBar1Label").GetComponent<TextMesh>().text);
+		Assert.Equal(0f, Find("VoteBar1Fill").transform.localScale.x);
 		Load("ingame");
 		Spawner().partyRatio = new float[] { 0.5f, 0.25f, 0.25f, 0f };
 		Spawner().queueSize = 8;

@@ -10,7 +10,7 @@ public class AudioHandler : MonoBehaviour {
 	void Start () {
 		AudioHandler[] objs = GameObject.FindObjectsOfType<AudioHandler>();
 		if(objs.Length == 2) {
-		    Destroy(objs[1].gameObject);
+		    Destroy(this.gameObject);
 			Debug.Log("Audiohandler already exists. Self destruct...");
 		} else {
 			DontDestroyOnLoad(this.gameObject);

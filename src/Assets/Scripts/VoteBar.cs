@@ -17,6 +17,9 @@ public class VoteBar : MonoBehaviour {
 	  foreach(int vote in votes){
 	    all_votes += vote;
 	  }
+	  if(all_votes == 0){ // no votes stored yet: every party gets 0%
+	    all_votes = 1;
+	  }
 	  
 	  float percent = (float) votes[party] / all_votes;
 	  float width = percent * 2f;

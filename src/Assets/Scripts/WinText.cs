@@ -15,6 +15,9 @@ public class WinText : MonoBehaviour {
 	  foreach(int vote in votes){
 	    all_votes += vote;
 	  }
+	  if(all_votes == 0){ // no votes stored yet: every party gets 0%
+	    all_votes = 1;
+	  }
 	  
 	  string text = string.Empty;
 	  for(int i = 0; i < 4; i++){
