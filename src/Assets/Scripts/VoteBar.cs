@@ -21,11 +21,11 @@ public class VoteBar : MonoBehaviour {
 	    all_votes = 1;
 	  }
 	  
-	  float percent = (float) votes[party] / all_votes;
+	  float percent = votes[party] / all_votes;
 	  float width = percent * 2f;
 	  transform.GetChild(0).localScale = new Vector3(transform.GetChild(0).localScale.x, width*0.7f + 0.48f, -5f);
 	  transform.GetChild(1).localScale = new Vector3(width, 1f, 1f);
 	  transform.GetChild(2).localPosition = new Vector3(width*2f + 0.28f, 0f, -5f);
-	  transform.GetChild(2).GetComponent<TextMesh>().text = Mathf.RoundToInt((float) votes[party] / all_votes * 100) + "%";
+	  transform.GetChild(2).GetComponent<TextMesh>().text = Mathf.RoundToInt(votes[party] / all_votes * 100) + "%";
 	}
 }

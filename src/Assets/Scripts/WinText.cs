@@ -21,7 +21,7 @@ public class WinText : MonoBehaviour {
 	  
 	  string text = string.Empty;
 	  for(int i = 0; i < 4; i++){
-	      text += "Party " + i + ": " +  Mathf.RoundToInt((float) votes[i] / all_votes * 100 * 100) / 100.0f + "%\n";
+	      text += "Party " + i + ": " +  Mathf.RoundToInt(votes[i] / all_votes * 100 * 100) / 100.0f + "%\n";
 	  }
 	
 	  guiText.text = text;
