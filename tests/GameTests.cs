@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The jobs, played through the levels that examples/Play builds and its typed commands.
+// What the game does, played through the levels that examples/Play builds and its typed commands.
 public class GameTests {
 	static GameTests() { Levels.Register(); }
 
